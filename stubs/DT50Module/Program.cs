@@ -98,18 +98,29 @@ namespace DT50Module
                 {
                     receive((char)buffer[i], now);
                 }
-                if (count == 0 && pending.Length > 0 && now - lastReceived >= GUARD_TIME)
+                if (count == 0)
                 {
-                    if (pending.ToString() == "///")
-                    {
-                        atMode = true;
-                        pending.Clear();
-                        Console.WriteLine("AT mode");
-                    }
-                    else
-                    {
-                        loopBack("");
-                    }
+                    guardTimePassed(now);
+                }
+            }
+        }
+
+        /// <summary>
+        /// After a guard time of silence, held-back slashes are either the escape or plain data
+        /// </summary>
+        static void guardTimePassed(DateTime now)
+        {
+            if (!atMode && pending.Length > 0 && now - lastReceived >= GUARD_TIME)
+            {
+                if (pending.ToString() == "///")
+                {
+                    atMode = true;
+                    pending.Clear();
+                    Console.WriteLine("AT mode");
+                }
+                else
+                {
+                    loopBack("");
                 }
             }
         }
@@ -120,6 +131,7 @@ namespace DT50Module
         /// </summary>
         static void receive(char c, DateTime now)
         {
+            guardTimePassed(now);
             if (atMode)
             {
                 if (c == '\r')
