@@ -267,14 +267,20 @@ namespace DT50_Windows_Controller.Tests
             return ((Bitmap)Get<PictureBox>("pbInput" + number).Image).GetPixel(1, 1);
         }
 
+        /// <summary>
+        /// Closes the window and lets its workers finish, with their message boxes still watched,
+        /// so nothing of this window reaches the next test
+        /// </summary>
         public void Dispose()
         {
-            watcher.Dispose();
             if (!Window.IsDisposed)
             {
                 Window.Close();
             }
+            Scratch.WaitFor(() => new[] { "bwModeSwitch", "bwSendSerial", "bwDatamodeReader", "bwAtModeReader", "bwSendAt" }
+                .All(worker => !Get<System.ComponentModel.BackgroundWorker>(worker).IsBusy), "the workers to finish");
             Application.DoEvents();
+            watcher.Dispose();
         }
     }
 }

@@ -84,18 +84,19 @@ namespace DT50_Windows_Controller.Tests
                 {
                     ui.Connect();
                     TextBox text = ui.Get<TextBox>("tbSendSerial");
+                    RichTextBox window = ui.Get<RichTextBox>("lMessageWindow");
                     ui.Get<RadioButton>("rbCarriageReturn").Checked = true;
                     text.Text = "hi<41>";
                     ui.Click("bSendSerial");
-                    Scratch.WaitFor(() => ui.Get<RichTextBox>("lMessageWindow").Text.Contains("hiA<0D>"), "the echo");
-                    Assert.Equal("hiA<0D>", module.Data);
-                    Assert.Contains("SND>> hi<41>", ui.Get<RichTextBox>("lMessageWindow").Text);
+                    Scratch.WaitFor(() => module.Data == "hiA<0D>", "the message to reach the module");
+                    // The echo may start before the SND>> line is written, so the two are checked apart
+                    Scratch.WaitFor(() => window.Text.Contains("SND>> hi<41>") && window.Text.Contains("<0D>"), "the echo");
 
                     ui.Get<RadioButton>("rbCRLineFeed").Checked = true;
                     text.Text = "ok";
                     typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(text, new object[] { new KeyPressEventArgs('\r') });
-                    Scratch.WaitFor(() => ui.Get<RichTextBox>("lMessageWindow").Text.Contains("ok<0D><0A>\n"), "the second echo");
-                    Assert.Equal("hiA<0D>ok<0D><0A>", module.Data);
+                    Scratch.WaitFor(() => module.Data == "hiA<0D>ok<0D><0A>", "the second message to reach the module");
+                    Scratch.WaitFor(() => window.Text.Contains("SND>> ok") && window.Text.Contains("<0D><0A>\n"), "the second echo");
                     Assert.Equal("", text.Text);
                 });
             }
