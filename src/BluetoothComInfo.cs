@@ -23,43 +23,52 @@ namespace DT50_Windows_Controller
         public static List<BluetoothComInfo> getAllValidPorts()
         {
             var valid = new List<BluetoothComInfo>();
-            // Any failure while enumerating, including a port without a PNPDeviceID, ends the
-            // whole search and returns the ports found so far.
+            // A failure of the query itself ends the search and returns the ports found so far; a
+            // port that fails, such as one without a PNPDeviceID, is skipped.
             try
             {
-                var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-                var ports = searcher.Get()
-                    .Cast<ManagementObject>()
-                    .Select(s => new { Name = s["Name"], DeviceID = s["DeviceID"], PNPDeviceID = s["PNPDeviceID"] });
-
-                foreach (var port in ports)
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort"))
+                using (var collection = searcher.Get())
                 {
-                    string PNPDeviceID = port.PNPDeviceID.ToString();
-                    if (PNPDeviceID.Contains("BTHENUM")) // Only include Bluetooth ports
+                    var ports = collection
+                        .Cast<ManagementObject>()
+                        .Select(s => new { Name = s["Name"], DeviceID = s["DeviceID"], PNPDeviceID = s["PNPDeviceID"] });
+
+                    foreach (var port in ports)
                     {
-                        var splitDevice = PNPDeviceID.Split('&');
-                        // Split always returns at least one element, so this test always passes
-                        // and the last element always exists.
-                        if (splitDevice.Length >= 1)
+                        try
                         {
-                            // The address is the last '&'-separated part of the PNP ID, cut at the
-                            // first '_'. Twelve hex digits are required, and an all-zero address
-                            // is skipped.
-                            string addr = splitDevice[splitDevice.Length - 1].Split('_')[0];
-                            if (addr != null && addr.Length == 12 && addr != "000000000000")
+                            string PNPDeviceID = port.PNPDeviceID.ToString();
+                            if (PNPDeviceID.Contains("BTHENUM")) // Only include Bluetooth ports
                             {
-                                BluetoothComInfo info = new BluetoothComInfo(addr, (string) port.DeviceID);
-                                info.findDeviceName();  // Look up the Bluetooth device name
-                                valid.Add(info);
+                                var splitDevice = PNPDeviceID.Split('&');
+                                // Split always returns at least one element, so this test always passes
+                                // and the last element always exists.
+                                if (splitDevice.Length >= 1)
+                                {
+                                    // The address is the last '&'-separated part of the PNP ID, cut at the
+                                    // first '_'. Twelve hex digits are required, and an all-zero address
+                                    // is skipped.
+                                    string addr = splitDevice[splitDevice.Length - 1].Split('_')[0];
+                                    if (addr != null && addr.Length == 12 && addr != "000000000000")
+                                    {
+                                        BluetoothComInfo info = new BluetoothComInfo(addr, (string) port.DeviceID);
+                                        info.findDeviceName();  // Look up the Bluetooth device name
+                                        valid.Add(info);
+                                    }
+                                }
                             }
+                        }
+                        catch (Exception)
+                        {
+                            //Something bad happened when searching for COM ports. Most likely was that the device is not actually a Bluetooth COM port
+                            //or doesn't actually exist
                         }
                     }
                 }
             }
             catch (Exception)
             {
-                //Something bad happened when searching for COM ports. Most likely was that the device is not actually a Bluetooth COM port
-                //or doesn't actually exist
             }
             return valid;
         }
@@ -81,6 +90,10 @@ namespace DT50_Windows_Controller
             // without colons.
             var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\services\BTHPORT\Parameters\Devices\" + addr);
             var v = key != null ? key.GetValue("Name") : null;
+            if (key != null)
+            {
+                key.Close();
+            }
             // A value that is not a byte array throws here and is reported as not found, leaving
             // name empty.
             try

@@ -883,20 +883,30 @@ namespace DT50_Windows_Controller {
             // From AT mode, AT*ADDM returns the module to data mode. With a pending disconnect
             // from DataMode nothing is written and the state is only marked DataMode. The
             // one-second sleep inside the lock keeps other writes off the port while the module
-            // changes over.
+            // changes over. If the write fails the state stays ATMode, which the completion
+            // handler reports as a failed switch; a pending disconnect goes on to DataMode anyway,
+            // since the port is closed next.
             if (result.state == ConnectionState.ATMode || result.pendingDisconnect) {
-                if (result.state == ConnectionState.ATMode) {
-                    lock (connectedPort) {
-                        result.connection.Write("AT*ADDM\r");
-                        System.Threading.Thread.Sleep(1000);
+                try {
+                    if (result.state == ConnectionState.ATMode) {
+                        lock (connectedPort) {
+                            result.connection.Write("AT*ADDM\r");
+                            System.Threading.Thread.Sleep(1000);
+                        }
+                    }
+                    result.state = ConnectionState.DataMode;
+                }
+                catch (Exception exceptionInfo) {
+                    Console.WriteLine("Write Error " + exceptionInfo.ToString());
+                    if (result.pendingDisconnect) {
+                        result.state = ConnectionState.DataMode;
                     }
                 }
-                result.state = ConnectionState.DataMode;
             }
             else if (result.state == ConnectionState.DataMode && !result.pendingDisconnect) {
                 // Sleep, "///", sleep, all inside the lock, so no other write can break the silent
-                // guard periods on either side of the escape. On a write timeout the state stays
-                // DataMode, which the completion handler reports as a failed switch.
+                // guard periods on either side of the escape. If the write times out or fails the
+                // state stays DataMode, which the completion handler reports as a failed switch.
                 try {
                     lock (connectedPort) {
                         System.Threading.Thread.Sleep(ESC_SEQUENCE_TIME);
@@ -905,7 +915,7 @@ namespace DT50_Windows_Controller {
                     }
                     result.state = ConnectionState.ATMode;
                 }
-                catch (TimeoutException exceptionInfo) {
+                catch (Exception exceptionInfo) {
                     Console.WriteLine("Write Timeout " + exceptionInfo.ToString());
                 }
             }
@@ -972,19 +982,19 @@ namespace DT50_Windows_Controller {
         private void bwAtModeReader_DoWork(object sender, DoWorkEventArgs e) {
             ATModeListenerParams param = e.Argument as ATModeListenerParams;
             SerialPort port = param.connection;
-            // Lines are collected until a line containing OK or ERROR. That line is not stored,
-            // and the group is reported as one reply and a new one started. A data line that
-            // itself contains "OK" ends the group early.
+            // Lines are collected until a line that is OK or ERROR. That line is not stored, and
+            // the group is reported as one reply and a new one started. A data line that only
+            // contains those words, such as a device name, stays in the group.
             AtReceiveMessage message = new AtReceiveMessage();
             while (!bwAtModeReader.CancellationPending) {
                 try {
                     string line = port.ReadLine();
-                    if (line.Contains("OK")) {
+                    if (line.Trim().Equals("OK")) {
                         message.isError = false;
                         bwAtModeReader.ReportProgress(0, message);
                         message = new AtReceiveMessage();
                     }
-                    else if (line.Contains("ERROR")) {
+                    else if (line.Trim().Equals("ERROR")) {
                         message.isError = true;
                         bwAtModeReader.ReportProgress(0, message);
                         message = new AtReceiveMessage();

@@ -339,16 +339,17 @@ namespace DT50_Windows_Controller
         /// <summary>
         /// Builds the codes in the same order the constructor read them, then passes them with the
         /// name, security flag and PIN to the calling form, which must implement ControlInterface.
-        /// The PIN is read whether or not security is enabled.
+        /// A combo box left unselected, because the device reported a code it has no entry for,
+        /// keeps the device's code. The PIN is read whether or not security is enabled.
         /// </summary>
         private void bSet_Click(object sender, EventArgs e)
         {
             int[] serialFinalSettings = new int[5];
-            serialFinalSettings[0] = this.getBaudSetting(cbBaudRate.SelectedItem.ToString());
-            serialFinalSettings[1] = this.getDatabitSetting(cbDataBits.SelectedItem.ToString());
-            serialFinalSettings[2] = this.getStopbitSetting(cbStopBits.SelectedItem.ToString());
-            serialFinalSettings[3] = this.getParitySetting(cbParity.SelectedItem.ToString());
-            serialFinalSettings[4] = this.getFlowSetting(cbFlowControl.SelectedItem.ToString());
+            serialFinalSettings[0] = cbBaudRate.SelectedItem == null ? serialSettings[0] : this.getBaudSetting(cbBaudRate.SelectedItem.ToString());
+            serialFinalSettings[1] = cbDataBits.SelectedItem == null ? serialSettings[1] : this.getDatabitSetting(cbDataBits.SelectedItem.ToString());
+            serialFinalSettings[2] = cbStopBits.SelectedItem == null ? serialSettings[2] : this.getStopbitSetting(cbStopBits.SelectedItem.ToString());
+            serialFinalSettings[3] = cbParity.SelectedItem == null ? serialSettings[3] : this.getParitySetting(cbParity.SelectedItem.ToString());
+            serialFinalSettings[4] = cbFlowControl.SelectedItem == null ? serialSettings[4] : this.getFlowSetting(cbFlowControl.SelectedItem.ToString());
             blueToothName = tbBlueToothName.Text;
             btSecurity = rBSecurityEnabled.Checked;
             btPINCode = tBSecurityPINCode.Text;

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private string query;
 
@@ -42,9 +42,16 @@ namespace System.Management
             }
             return new ManagementObjectCollection(found);
         }
+
+        /// <summary>
+        /// Nothing to release: the listing is read whole in Get
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> objects;
 
@@ -56,6 +63,10 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 

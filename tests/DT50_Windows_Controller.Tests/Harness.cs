@@ -118,14 +118,12 @@ namespace DT50_Windows_Controller.Tests
             return Lines.Any(l => l.StartsWith("AT " + command + " -> "));
         }
 
-        public void Signal(string signal)
-        {
-            Process.Start("kill", "-" + signal + " " + process.Id).WaitForExit();
-        }
-
         public void Dispose()
         {
-            process.Kill();
+            if (!process.HasExited)
+            {
+                process.Kill();
+            }
             process.WaitForExit();
         }
     }
@@ -220,7 +218,8 @@ namespace DT50_Windows_Controller.Tests
 
         /// <summary>
         /// The next dialog of type T is handed to handle once it shows; handle runs outside the
-        /// timer tick so message boxes it raises are seen too
+        /// timer tick so message boxes it raises are seen too. A dialog that handle leaves open,
+        /// as when it fails, is closed so that the test goes on to its checks.
         /// </summary>
         public void OnDialog<T>(Action<T> handle) where T : Form
         {
@@ -245,7 +244,20 @@ namespace DT50_Windows_Controller.Tests
                 else if (dialogs.TryGetValue(form.GetType(), out handle))
                 {
                     dialogs.Remove(form.GetType());
-                    form.BeginInvoke(new Action(() => handle(form)));
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            handle(form);
+                        }
+                        finally
+                        {
+                            if (form.Visible)
+                            {
+                                form.Close();
+                            }
+                        }
+                    }));
                 }
             }
         }

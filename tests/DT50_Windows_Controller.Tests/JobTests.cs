@@ -124,33 +124,29 @@ namespace DT50_Windows_Controller.Tests
             }
         }
 
-        [Fact]
-        public void AnEscapeThatCannotBeWrittenShowsTheErrorLabel()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AModeSwitchThatCannotBeWrittenShowsTheErrorLabel(bool fromIoMode)
         {
             using (Module module = new Module("Echo", "0080E1000015"))
             {
                 Ui.Run(ui =>
                 {
                     ui.Connect();
-                    module.Signal("STOP");
-                    try
+                    if (fromIoMode)
                     {
-                        // Fills the line towards the stopped module until a write times out
-                        using (System.IO.Ports.SerialPort filler = new System.IO.Ports.SerialPort(module.Port))
-                        {
-                            filler.WriteTimeout = 500;
-                            filler.Open();
-                            Assert.Throws<TimeoutException>(() => filler.Write(new byte[1 << 20], 0, 1 << 20));
-                        }
-                        ui.Click("bSwitchMode");
-                        Scratch.WaitFor(() => ui.Get<Button>("bSwitchMode").Enabled, "the mode switch");
-                        Assert.True(ui.Get<Label>("lComPortWriteError").Visible);
-                        Assert.Equal("I/O Mode", ui.Get<Button>("bSwitchMode").Text);
+                        ui.SwitchMode("Serial Mode");
                     }
-                    finally
-                    {
-                        module.Signal("CONT");
-                    }
+                    // The module goes away, and with it the far end of the line
+                    module.Dispose();
+                    ui.Click("bSwitchMode");
+                    Scratch.WaitFor(() => ui.Get<Button>("bSwitchMode").Enabled, "the mode switch");
+                    Assert.True(ui.Get<Label>("lComPortWriteError").Visible);
+                    Assert.Equal(fromIoMode ? "Serial Mode" : "I/O Mode", ui.Get<Button>("bSwitchMode").Text);
+                    // Disconnecting goes ahead even though the module cannot be told to leave AT mode
+                    ui.Click("bConnect");
+                    Scratch.WaitFor(() => ui.Get<Button>("bConnect").Text == "Connect", "the disconnect");
                 });
             }
         }
@@ -177,13 +173,15 @@ namespace DT50_Windows_Controller.Tests
         [Fact]
         public void ModuleSettingsShowTheModuleValuesAndSetRenamesTheDevice()
         {
-            using (Module module = new Module("Golf", "0080E1000017"))
+            // A name that holds the words OK and ERROR, and a data bits code the dialog has no entry for
+            using (Module module = new Module("Golf_OK_ERROR", "0080E1000017"))
             {
                 Ui.Run(ui =>
                 {
                     string shown = null;
                     ui.Connect();
                     ui.SwitchMode("Serial Mode");
+                    ui.Window.sendSerialSettings(new[] { 5, 3, 1, 1, 2 }, "Golf_OK_ERROR", false, "");
                     ui.OnDialog<SerialSettings>(dialog =>
                     {
                         shown = Scratch.Field<TextBox>(dialog, "tbBlueToothName").Text + " " + Scratch.Field<ComboBox>(dialog, "cbBaudRate").SelectedItem
@@ -196,8 +194,8 @@ namespace DT50_Windows_Controller.Tests
                     });
                     ui.Menu("serialCommSettingsToolStripMenuItem");
                     Scratch.WaitFor(() => module.Answered("AT*AGFP=\"1234\",1"), "the settings to be sent");
-                    Assert.Equal("Golf 9600 None True", shown);
-                    Assert.True(module.Answered("AT*AGLN=\"Renamed\",1") && module.Answered("AT*AMRS=9,1,1,1,2,1,1") && module.Answered("AT*AGSM=2,1"));
+                    Assert.Equal("Golf_OK_ERROR 9600 None True", shown);
+                    Assert.True(module.Answered("AT*AGLN=\"Renamed\",1") && module.Answered("AT*AMRS=9,3,1,1,2,1,1") && module.Answered("AT*AGSM=2,1"));
                     Assert.Equal("Renamed", BluetoothNameRegistry.getRegistry().getDeviceName("00:80:E1:00:00:17"));
                     Assert.Empty(ui.Boxes);
                 });
