@@ -639,8 +639,8 @@ namespace DT50_Windows_Controller {
                 }
             }
             else {
-                // An unchanged state means the escape write timed out in the worker, so the error
-                // label is shown instead of a message box.
+                // An unchanged state means the escape or AT*ADDM write failed in the worker, so the
+                // error label is shown instead of a message box.
                 if (state == result.state) { // Mode Change didn't work for some reason
                     Console.WriteLine("Error on Mode Change: No State Change");
                     lComPortWriteError.Visible = true;
