@@ -786,32 +786,32 @@ namespace DT50_Windows_Controller {
                 }
                 else if (newLine.Contains("AGLN") && message.messages.Count > 1) {
                     String btName = message.messages.First.Next.Value;
-                    int semiConIndex = btName.IndexOf(':');
+                    int colonIndex = btName.IndexOf(':');
                     // Skips ':' plus the following character, and drops the last two characters.
                     // For example `*AGLN:"ABC"` followed by CR (12 characters, ':' at 5) gives
                     // start 7, length 3, which is "ABC".
-                    blueToothName = btName.Substring(semiConIndex + 2, btName.Length - 2 - (semiConIndex + 2));
+                    blueToothName = btName.Substring(colonIndex + 2, btName.Length - 2 - (colonIndex + 2));
                 }
                 else if (newLine.Contains("AGSM") && message.messages.Count > 1) {
                     String security = message.messages.First.Next.Value;
-                    int semiConIndex = security.IndexOf(':');
+                    int colonIndex = security.IndexOf(':');
                     // Only the character right after ':' is compared. "2" means security on, which
                     // matches what sendSerialSettings writes.
-                    btSecurity = security.Substring(semiConIndex + 1, 1).Equals("2");
+                    btSecurity = security.Substring(colonIndex + 1, 1).Equals("2");
                 }
                 else if (newLine.Contains("AMRS") && message.messages.Count > 1) {
                     // Five comma-separated integers after ':'. The last field drops the final
                     // character of the line. For example "*AMRS:1,2,3,4,5" plus CR gives
                     // {1,2,3,4,5}.
                     String config = message.messages.First.Next.Value;
-                    int semiConIndex = config.IndexOf(':');
-                    int comma1 = config.IndexOf(',', semiConIndex + 1);
+                    int colonIndex = config.IndexOf(':');
+                    int comma1 = config.IndexOf(',', colonIndex + 1);
                     int comma2 = config.IndexOf(',', comma1 + 1);
                     int comma3 = config.IndexOf(',', comma2 + 1);
                     int comma4 = config.IndexOf(',', comma3 + 1);
 
                     int[] serialSettings = new int[5];
-                    serialSettings[0] = int.Parse(config.Substring(semiConIndex + 1, comma1 - (semiConIndex + 1)));
+                    serialSettings[0] = int.Parse(config.Substring(colonIndex + 1, comma1 - (colonIndex + 1)));
                     serialSettings[1] = int.Parse(config.Substring(comma1 + 1, comma2 - (comma1 + 1)));
                     serialSettings[2] = int.Parse(config.Substring(comma2 + 1, comma3 - (comma2 + 1)));
                     serialSettings[3] = int.Parse(config.Substring(comma3 + 1, comma4 - (comma3 + 1)));
@@ -833,18 +833,18 @@ namespace DT50_Windows_Controller {
                 }
                 else if (newLine.Contains("ADRDRP")) {
                     String address = message.messages.First.Next.Value;
-                    int semiConIndex = address.IndexOf(':');
-                    int commaIndex = address.IndexOf(',', semiConIndex + 1);
+                    int colonIndex = address.IndexOf(':');
+                    int commaIndex = address.IndexOf(',', colonIndex + 1);
                     // The address is the text between ':' and the first comma after it, which is
-                    // commaIndex - semiConIndex - 1 characters.
-                    masterAddressSetting = address.Substring(semiConIndex + 1, commaIndex - 1 - semiConIndex);
+                    // commaIndex - colonIndex - 1 characters.
+                    masterAddressSetting = address.Substring(colonIndex + 1, commaIndex - 1 - colonIndex);
                 }
                 else if (newLine.Contains("ADWM") && message.messages.Count > 1) {
                     String multidrop = message.messages.First.Next.Value;
-                    int semiConIndex = multidrop.IndexOf(':');
+                    int colonIndex = multidrop.IndexOf(':');
                     // One digit after ':' gives the multidrop mode. The dialog opens only when the
                     // wizard asked for it, after the ADRDRP reply has set masterAddressSetting.
-                    wirelessMultidropSetting = int.Parse(multidrop.Substring(semiConIndex + 1, 1));
+                    wirelessMultidropSetting = int.Parse(multidrop.Substring(colonIndex + 1, 1));
                     if (openWirelessMultidrop) {
                         openWirelessMultidrop = false;
                         MultidropSetup setup = new MultidropSetup(this, wirelessMultidropSetting, masterAddressSetting);
