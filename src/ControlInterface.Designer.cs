@@ -44,7 +44,7 @@ namespace DT50_Windows_Controller {
             this.bSpecChar = new System.Windows.Forms.Button();
             this.bSaveString = new System.Windows.Forms.Button();
             this.bLoadString = new System.Windows.Forms.Button();
-            this.fbNone = new System.Windows.Forms.RadioButton();
+            this.rbNone = new System.Windows.Forms.RadioButton();
             this.rbCRLineFeed = new System.Windows.Forms.RadioButton();
             this.rbCarriageReturn = new System.Windows.Forms.RadioButton();
             this.label3 = new System.Windows.Forms.Label();
@@ -225,7 +225,7 @@ namespace DT50_Windows_Controller {
             this.gbSerialContainer.Controls.Add(this.bSpecChar);
             this.gbSerialContainer.Controls.Add(this.bSaveString);
             this.gbSerialContainer.Controls.Add(this.bLoadString);
-            this.gbSerialContainer.Controls.Add(this.fbNone);
+            this.gbSerialContainer.Controls.Add(this.rbNone);
             this.gbSerialContainer.Controls.Add(this.rbCRLineFeed);
             this.gbSerialContainer.Controls.Add(this.rbCarriageReturn);
             this.gbSerialContainer.Controls.Add(this.label3);
@@ -270,18 +270,18 @@ namespace DT50_Windows_Controller {
             this.bLoadString.UseVisualStyleBackColor = true;
             this.bLoadString.Click += new System.EventHandler(this.bLoadString_Click);
             // 
-            // fbNone
+            // rbNone
             // 
-            this.fbNone.AutoSize = true;
-            this.fbNone.Checked = true;
-            this.fbNone.Location = new System.Drawing.Point(186, 214);
-            this.fbNone.Margin = new System.Windows.Forms.Padding(2);
-            this.fbNone.Name = "fbNone";
-            this.fbNone.Size = new System.Drawing.Size(51, 17);
-            this.fbNone.TabIndex = 7;
-            this.fbNone.TabStop = true;
-            this.fbNone.Text = "None";
-            this.fbNone.UseVisualStyleBackColor = true;
+            this.rbNone.AutoSize = true;
+            this.rbNone.Checked = true;
+            this.rbNone.Location = new System.Drawing.Point(186, 214);
+            this.rbNone.Margin = new System.Windows.Forms.Padding(2);
+            this.rbNone.Name = "rbNone";
+            this.rbNone.Size = new System.Drawing.Size(51, 17);
+            this.rbNone.TabIndex = 7;
+            this.rbNone.TabStop = true;
+            this.rbNone.Text = "None";
+            this.rbNone.UseVisualStyleBackColor = true;
             // 
             // rbCRLineFeed
             // 
@@ -520,7 +520,7 @@ namespace DT50_Windows_Controller {
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem closeDT50BluetoothToolStripMenuItem;
         private System.Windows.Forms.RichTextBox lMessageWindow;
-        private System.Windows.Forms.RadioButton fbNone;
+        private System.Windows.Forms.RadioButton rbNone;
         private System.Windows.Forms.RadioButton rbCRLineFeed;
         private System.Windows.Forms.RadioButton rbCarriageReturn;
         private System.Windows.Forms.Label label3;
