@@ -28,7 +28,7 @@ namespace DT50_Windows_Controller
         private string btPINCode;
         private System.Windows.Forms.Button bSet;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Button bDefaults;
+        private System.Windows.Forms.Button bCancel;
         private System.Windows.Forms.TextBox tbBlueToothName;
         private System.Windows.Forms.Label lBluetoothName;
         private System.Windows.Forms.TextBox tBSecurityPINCode;
@@ -388,9 +388,9 @@ namespace DT50_Windows_Controller
 
 
         /// <summary>
-        /// Closes without sending anything; the button's text is Cancel.
+        /// Closes without sending anything.
         /// </summary>
-        private void bDefaults_Click(object sender, EventArgs e)
+        private void bCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -436,7 +436,7 @@ namespace DT50_Windows_Controller
             this.label1 = new System.Windows.Forms.Label();
             this.tbBlueToothName = new System.Windows.Forms.TextBox();
             this.lBluetoothName = new System.Windows.Forms.Label();
-            this.bDefaults = new System.Windows.Forms.Button();
+            this.bCancel = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -662,15 +662,15 @@ namespace DT50_Windows_Controller
             this.lBluetoothName.TabIndex = 12;
             this.lBluetoothName.Text = "Bluetooth Name";
             // 
-            // bDefaults
+            // bCancel
             // 
-            this.bDefaults.Location = new System.Drawing.Point(158, 279);
-            this.bDefaults.Name = "bDefaults";
-            this.bDefaults.Size = new System.Drawing.Size(92, 32);
-            this.bDefaults.TabIndex = 6;
-            this.bDefaults.Text = "Cancel";
-            this.bDefaults.UseVisualStyleBackColor = true;
-            this.bDefaults.Click += new System.EventHandler(this.bDefaults_Click);
+            this.bCancel.Location = new System.Drawing.Point(158, 279);
+            this.bCancel.Name = "bCancel";
+            this.bCancel.Size = new System.Drawing.Size(92, 32);
+            this.bCancel.TabIndex = 6;
+            this.bCancel.Text = "Cancel";
+            this.bCancel.UseVisualStyleBackColor = true;
+            this.bCancel.Click += new System.EventHandler(this.bCancel_Click);
             // 
             // SerialSettings
             // 
@@ -679,7 +679,7 @@ namespace DT50_Windows_Controller
             this.ClientSize = new System.Drawing.Size(298, 323);
             this.Controls.Add(this.bSet);
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.bDefaults);
+            this.Controls.Add(this.bCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
