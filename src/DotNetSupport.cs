@@ -91,7 +91,7 @@ namespace DT50_Windows_Controller
             success = false;
             // The escape conversion runs once here, so message holds the bytes to send as soon as
             // the object is built.
-            insertSpeciaChars();
+            insertSpecialChars();
         }
 
         public bool success { get; set; }
@@ -102,7 +102,7 @@ namespace DT50_Windows_Controller
         /// <summary>
         /// Changes <f0> to special characters before sending to the device, but leaves the text in the actual text box as <f0>
         /// </summary>
-        private void insertSpeciaChars()
+        private void insertSpecialChars()
         {
             // textMessage is copied before any escapes are replaced, so it keeps the text exactly
             // as typed.
