@@ -1039,8 +1039,8 @@ namespace DT50_Windows_Controller {
 
         private void bSaveString_Click(object sender, EventArgs e) {
             // Empty text is refused, so the store never receives an empty entry from here.
-            if (tbSendSerial.Text.ToString() != "") {
-                stringStore.addString(tbSendSerial.Text.ToString());
+            if (tbSendSerial.Text != "") {
+                stringStore.addString(tbSendSerial.Text);
                 MessageBox.Show("Message saved.", "Success");
             }
             else {
